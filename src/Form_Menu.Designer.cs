@@ -1,0 +1,92 @@
+namespace SCAN
+{
+    partial class Form_Menu
+    {
+        private System.ComponentModel.IContainer components = null;
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        private void InitializeComponent()
+        {
+            this.label1 = new System.Windows.Forms.Label();
+            this.btnHistory = new System.Windows.Forms.Button();
+            this.btnDatasync = new System.Windows.Forms.Button();
+            this.btnAppClose = new System.Windows.Forms.Button();
+            this.SuspendLayout();
+            // 
+            // label1
+            // 
+            this.label1.BackColor = System.Drawing.Color.MidnightBlue;
+            this.label1.Font = new System.Drawing.Font("Microsoft Sans Serif", 28F, System.Drawing.FontStyle.Bold);
+            this.label1.ForeColor = System.Drawing.SystemColors.ControlLightLight;
+            this.label1.Location = new System.Drawing.Point(0, 0);
+            this.label1.Name = "label1";
+            this.label1.Size = new System.Drawing.Size(478, 51);
+            this.label1.Text = "Main Menu";
+            this.label1.TextAlign = System.Drawing.ContentAlignment.TopCenter;
+            // 
+            // btnHistory
+            // 
+            this.btnHistory.Font = new System.Drawing.Font("Tahoma", 18F, System.Drawing.FontStyle.Regular);
+            this.btnHistory.Location = new System.Drawing.Point(60, 164);
+            this.btnHistory.Name = "btnHistory";
+            this.btnHistory.Size = new System.Drawing.Size(355, 70);
+            this.btnHistory.TabIndex = 2;
+            this.btnHistory.Text = "2 point matching [F1]";
+            this.btnHistory.Click += new System.EventHandler(this.btnHistory_Click);
+            // 
+            // btnDatasync
+            // 
+            this.btnDatasync.Font = new System.Drawing.Font("Tahoma", 18F, System.Drawing.FontStyle.Regular);
+            this.btnDatasync.Location = new System.Drawing.Point(60, 256);
+            this.btnDatasync.Name = "btnDatasync";
+            this.btnDatasync.Size = new System.Drawing.Size(355, 70);
+            this.btnDatasync.TabIndex = 4;
+            this.btnDatasync.Text = "Data sync[F3]";
+            this.btnDatasync.Click += new System.EventHandler(this.btnDatasync_Click);
+            // 
+            // btnAppClose
+            // 
+            this.btnAppClose.Font = new System.Drawing.Font("Tahoma", 18F, System.Drawing.FontStyle.Regular);
+            this.btnAppClose.Location = new System.Drawing.Point(60, 399);
+            this.btnAppClose.Name = "btnAppClose";
+            this.btnAppClose.Size = new System.Drawing.Size(355, 70);
+            this.btnAppClose.TabIndex = 5;
+            this.btnAppClose.Text = "App Close[F4]";
+            this.btnAppClose.Click += new System.EventHandler(this.btnAppClose_Click);
+            // 
+            // Form_Menu
+            // 
+            this.AutoScaleDimensions = new System.Drawing.SizeF(96F, 96F);
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Dpi;
+            this.AutoScroll = true;
+            this.BackColor = System.Drawing.Color.Lavender;
+            this.ClientSize = new System.Drawing.Size(478, 615);
+            this.ControlBox = false;
+            this.Controls.Add(this.btnAppClose);
+            this.Controls.Add(this.btnDatasync);
+            this.Controls.Add(this.btnHistory);
+            this.Controls.Add(this.label1);
+            this.KeyPreview = true;
+            this.MaximizeBox = false;
+            this.MinimizeBox = false;
+            this.Name = "Form_Menu";
+            this.Load += new System.EventHandler(this.Form_Menu_Load);
+            this.KeyDown += new System.Windows.Forms.KeyEventHandler(this.Form_Menu_KeyDown);
+            this.ResumeLayout(false);
+
+        }
+
+        private System.Windows.Forms.Label label1;
+        private System.Windows.Forms.Button btnHistory;
+        private System.Windows.Forms.Button btnDatasync;
+        private System.Windows.Forms.Button btnAppClose;
+    }
+}
