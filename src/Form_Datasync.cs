@@ -34,7 +34,7 @@ namespace SCAN
             //========SCAN
             string path = GetType().Assembly.GetModules()[0].FullyQualifiedName;
             // AppPath ends without a backslash, so callers add one before a file name.
-            int i = path.LastIndexOf("\\");
+            int i = path.LastIndexOf(Path.DirectorySeparatorChar);
             AppPath = path.Substring(0, i);
             _FormInstanceDatasync = this;
             //===================

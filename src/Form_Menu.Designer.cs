@@ -17,6 +17,7 @@ namespace SCAN
         {
             this.label1 = new System.Windows.Forms.Label();
             this.btnHistory = new System.Windows.Forms.Button();
+            this.btn3pointmatching = new System.Windows.Forms.Button();
             this.btnDatasync = new System.Windows.Forms.Button();
             this.btnAppClose = new System.Windows.Forms.Button();
             this.SuspendLayout();
@@ -41,6 +42,16 @@ namespace SCAN
             this.btnHistory.TabIndex = 2;
             this.btnHistory.Text = "2 point matching [F1]";
             this.btnHistory.Click += new System.EventHandler(this.btnHistory_Click);
+            // 
+            // btn3pointmatching
+            // 
+            this.btn3pointmatching.Font = new System.Drawing.Font("Tahoma", 18F, System.Drawing.FontStyle.Regular);
+            this.btn3pointmatching.Location = new System.Drawing.Point(60, 73);
+            this.btn3pointmatching.Name = "btn3pointmatching";
+            this.btn3pointmatching.Size = new System.Drawing.Size(355, 70);
+            this.btn3pointmatching.TabIndex = 3;
+            this.btn3pointmatching.Text = "3 point matching [F2]";
+            this.btn3pointmatching.Click += new System.EventHandler(this.btn3pointmatching_Click);
             // 
             // btnDatasync
             // 
@@ -72,6 +83,7 @@ namespace SCAN
             this.ControlBox = false;
             this.Controls.Add(this.btnAppClose);
             this.Controls.Add(this.btnDatasync);
+            this.Controls.Add(this.btn3pointmatching);
             this.Controls.Add(this.btnHistory);
             this.Controls.Add(this.label1);
             this.KeyPreview = true;
@@ -86,6 +98,7 @@ namespace SCAN
 
         private System.Windows.Forms.Label label1;
         private System.Windows.Forms.Button btnHistory;
+        private System.Windows.Forms.Button btn3pointmatching;
         private System.Windows.Forms.Button btnDatasync;
         private System.Windows.Forms.Button btnAppClose;
     }

@@ -56,6 +56,13 @@ namespace SCAN
             this.Hide();
         }
 
+        private void btn3pointmatching_Click(object sender, EventArgs e)
+        {
+            Form f = new Form_3pointmatching();
+            f.Show();
+            this.Hide();
+        }
+
         private void btnDatasync_Click(object sender, EventArgs e)
         {
             Form f = new Form_Datasync();
@@ -65,12 +72,14 @@ namespace SCAN
 
         private void Form_Menu_KeyDown(object sender, KeyEventArgs e)
         {
-            // KeyPreview is on, so these keys arrive here even while a button has focus. F2 does
-            // nothing on this screen.
+            // KeyPreview is on, so these keys arrive here even while a button has focus.
             switch (e.KeyCode.ToString())
             {
                 case "F1":
                     btnHistory_Click(sender, e);
+                    break;
+                case "F2":
+                    btn3pointmatching_Click(sender, e);
                     break;
                 case "F3":
                     btnDatasync_Click(sender, e);

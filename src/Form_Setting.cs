@@ -3,7 +3,6 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using Bt.FileLib;
-using Bt.SysLib;
 using SCAN.Data.DataModel;
 using SCAN.lib;
 using System.Net;

@@ -43,7 +43,7 @@ namespace SCAN.Data.DataAccess
         /// Null becomes the bare NULL keyword. Other values are quoted with doubled single quotes,
         /// so O'Neil becomes 'O''Neil'.
         /// </summary>
-        private static string SqlValue(object value)
+        internal static string SqlValue(object value)
         {
             if (value == null) return "NULL";
             return "'" + value.ToString().Replace("'", "''") + "'";
