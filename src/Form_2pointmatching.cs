@@ -285,10 +285,8 @@ namespace SCAN
                 String[] sResult = result.Split(' ');
 
 
-                // The scan is rejected only when both the token count and the length are wrong. A
-                // scan failing just one check passes this test but also fails the next one, so it
-                // is dropped without a message.
-                if (sResult.Length != 2 && result.Length != 15)
+                // The scan is rejected when the token count or the length is wrong.
+                if (sResult.Length != 2 || result.Length != 15)
                 {
                     // Unsubscribe and disable before the modal error box so scans cannot arrive
                     // while it is open. Scanning resumes only when the box returns "1". Any other
@@ -313,6 +311,7 @@ namespace SCAN
                 if (sResult.Length == 2 && result.Length == 15)
                 {
                     tbxPRILATORLabel.Text = result.ToString();
+                    lblLabelBarcode.Text = result;
                     tbxPRILATORLabel.BackColor = Color.White;
                     tbxANINewLabel.BackColor = Color.GreenYellow;
                     tbxANINewLabel.Focus();
@@ -324,7 +323,7 @@ namespace SCAN
                 String[] sResult = result.Split(' ');
 
 
-                if (sResult.Length != 2 && result.Length != 15)
+                if (sResult.Length != 2 || result.Length != 15)
                 {
                     btScanLib.OnScan -= new ScanEventHandler(btScanLib_OnScan);
                     btScanLib.Disable();
@@ -344,8 +343,10 @@ namespace SCAN
                 {
                     ModelDataKTX modelDataKTX = new ModelDataKTX();
 
-                    // Both sides are trimmed, so surrounding spaces do not turn a match into NG.
-                    if (tbxPRILATORLabel.Text.Trim() != result.Trim())
+                    // The full first label is compared, as the box shows only part of it after the
+                    // barcode constructor. Both sides are trimmed, so surrounding spaces do not turn
+                    // a match into NG.
+                    if (lblLabelBarcode.Text.Trim() != result.Trim())
                     {
                         tbxANINewLabel.Text = result.ToString();
                         // This blocks the UI thread for 500 ms, and the scanner cannot deliver
@@ -359,7 +360,7 @@ namespace SCAN
                         /// Insert Scan Data
                         modelDataKTX.WorkDate = tbxWorkingDate.Text;
                         modelDataKTX.WorkTime = DateTime.Now.ToString("HH:mm");
-                        modelDataKTX.PRILATOR = tbxPRILATORLabel.Text;
+                        modelDataKTX.PRILATOR = lblLabelBarcode.Text;
                         modelDataKTX.ANINew = result;
                         modelDataKTX.UserID = Form_Login._Form_LoginInstance.userName;
                         modelDataKTX.OKNG = "NG";
@@ -388,7 +389,7 @@ namespace SCAN
                         /// Insert Scan Data
                         modelDataKTX.WorkDate = tbxWorkingDate.Text;
                         modelDataKTX.WorkTime = DateTime.Now.ToString("HH:mm");
-                        modelDataKTX.PRILATOR = tbxPRILATORLabel.Text;
+                        modelDataKTX.PRILATOR = lblLabelBarcode.Text;
                         modelDataKTX.ANINew = result;
                         modelDataKTX.UserID = Form_Login._Form_LoginInstance.userName;
                         modelDataKTX.OKNG = "OK";
@@ -406,10 +407,18 @@ namespace SCAN
 
 
                     // One row is written for every completed pair, OK or NG, whether or not the
-                    // PLC send succeeded.
+                    // PLC send succeeded; a failed insert shows an error.
                     System.Text.StringBuilder sql = AddAccess.Instant.getAddScanData(modelDataKTX);
                     Int32 db = SqliteDb.openDB(Form_Login._Form_LoginInstance.DB_FILE);
-                    int recsAffected = SQLite.btSQLiteExecute(db, sql);
+                    try
+                    {
+                        int recsAffected = SQLite.btSQLiteExecute(db, sql);
+                    }
+                    catch (Exception)
+                    {
+                        Form error = new ErrorForm(string.Format("Error Save Data."), Color.Red, "");
+                        error.ShowDialog();
+                    }
 
 
                     // Force a repaint so the OK or NG result is visible before the pause and the

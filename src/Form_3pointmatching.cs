@@ -416,6 +416,7 @@ namespace SCAN
                             btScanLib.Enable();
                             return;
                         }
+                        return;
                     }
 
                     // A part mismatch goes to leader approval with "3" as the point count and no
@@ -501,9 +502,17 @@ namespace SCAN
                                  
                         sql = AddAccess.Instant.getAddScanData(scandata);
 
-                    // The insert result is not checked. OK is already shown before the write.
+                    // OK is already shown before the write; a failed insert shows an error.
                     int mysqlconn = SqliteDb.openDB(Form_Login._Form_LoginInstance.DB_FILE);
-                    int iResult = SQLite.btSQLiteExecute(mysqlconn, sql);
+                    try
+                    {
+                        int iResult = SQLite.btSQLiteExecute(mysqlconn, sql);
+                    }
+                    catch (Exception)
+                    {
+                        Form error = new ErrorForm(string.Format("Error Save Data."), System.Drawing.Color.Red, "");
+                        error.ShowDialog();
+                    }
 
                     // Forces a repaint so OK stays visible for the 500 ms pause before the fields
                     // reset for the next part.

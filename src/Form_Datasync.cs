@@ -68,7 +68,7 @@ namespace SCAN
             setButtonUI(sender);
 
             BtCommLib.openUsb();
-            // Polls the USB status once a second, at most ten times.
+            // Polls the USB status once a second, at most ten times, and once more after the last wait.
             int timeout = 10;
             while (BtCommLib.checkUsbStatus() != 1)
             {
@@ -76,7 +76,7 @@ namespace SCAN
                 System.Threading.Thread.Sleep(1000);
                 if (timeout == 0) break;
             }
-            if (timeout == 0)
+            if (BtCommLib.checkUsbStatus() != 1)
             {
                 MessageBox.Show("Please attach it on the cradle.", "Error", MessageBoxButtons.OK, MessageBoxIcon.Warning, MessageBoxDefaultButton.Button1);
                 btnConnectPC.BackColor = Color.Silver;
@@ -176,7 +176,7 @@ namespace SCAN
                     foreach (String[] result in query_results)
                     {
                         // Each line starts with a 1-based row number ahead of the query columns,
-                        // and every field is written in double quotes.
+                        // and every field is written in double quotes, with its own quotes doubled.
                         String[] buffer_data = new String[result.Length + 1];
                         buffer_data[0] = (++rowIndex).ToString();
                         Array.Copy(result, 0, buffer_data, 1, result.Length);
@@ -184,7 +184,7 @@ namespace SCAN
                         bool linestart = true;
                         foreach (String temp in buffer_data)
                         {
-                            outputFile.Write(String.Format("{0}\"{1}\"", linestart ? "" : ",", temp));
+                            outputFile.Write(String.Format("{0}\"{1}\"", linestart ? "" : ",", temp.Replace("\"", "\"\"")));
                             linestart = false;
                         }
                         outputFile.WriteLine("");

@@ -38,6 +38,7 @@ namespace SCAN
             newMessageBox = new Form_Error();
             newMessageBox.lblMessage.Text = txtMessage;
             newMessageBox.ShowDialog();
+            newMessageBox.Dispose();
             // Button_ID is static and never reset, so after the first OK every later call returns
             // "1" too.
             return Button_ID;

@@ -319,8 +319,8 @@ namespace SCAN
             // keep the UI thread busy.
             _FormInstanceSetting.Update();
 
-            // Empty checks run before digit checks. The first failure shows a message and stops,
-            // and the status stays at "waiting".
+            // Empty checks run before digit checks, range checks last. The first failure shows a
+            // message and stops, and the status stays at "waiting".
             if (this.tbxHostIP1.Text.Trim() == String.Empty)
             {
                 System.Windows.Forms.MessageBox.Show("please input ip");
@@ -361,6 +361,14 @@ namespace SCAN
             {
                 System.Windows.Forms.MessageBox.Show("please input ip is number");
             }
+            else if (IPAddress.TryParse(this.tbxHostIP1.Text.Trim() + "." + this.tbxHostIP2.Text.Trim() + "." + this.tbxHostIP3.Text.Trim() + "." + this.tbxHostIP4.Text.Trim(), out _) == false)
+            {
+                System.Windows.Forms.MessageBox.Show("please input ip 0-255");
+            }
+            else if (Int32.TryParse(this.tbxPort.Text.Trim(), out int portNumber) == false || portNumber > IPEndPoint.MaxPort)
+            {
+                System.Windows.Forms.MessageBox.Show("please input port 0-65535");
+            }
             else
             {
                 // DM may be left empty; it is checked only when something is entered.
@@ -373,23 +381,23 @@ namespace SCAN
                     }
                 }
                 HostModel _tag = new HostModel();
-                _tag.HostIP1 = tbxHostIP1.Text;
-                _tag.HostIP2 = tbxHostIP2.Text;
-                _tag.HostIP3 = tbxHostIP3.Text;
-                _tag.HostIP4 = tbxHostIP4.Text;
-                _tag.Port = tbxPort.Text;
-                _tag.Dm = tbxDM.Text;
+                _tag.HostIP1 = tbxHostIP1.Text.Trim();
+                _tag.HostIP2 = tbxHostIP2.Text.Trim();
+                _tag.HostIP3 = tbxHostIP3.Text.Trim();
+                _tag.HostIP4 = tbxHostIP4.Text.Trim();
+                _tag.Port = tbxPort.Text.Trim();
+                _tag.Dm = tbxDM.Text.Trim();
                 // The settings are saved before the connection test, so they are stored even if
                 // the host cannot be reached.
                 StringBuilder sql = UpdateAccess.Instant.getUpdatSetting(_tag);
                 int dbRef = SqliteDb.openDB(Form_Login._Form_LoginInstance.DB_FILE);
                 int result = SQLite.btSQLiteExecute(dbRef, sql);
 
-                // Only digits were checked, so values beyond Int32 or above port 65535 throw here
-                // or in IPEndPoint.
+                // The address and the port were checked above, so neither throws here nor in
+                // IPEndPoint.
                 int port = Convert.ToInt32(tbxPort.Text);
 
-                bool isconnected = connectPLC(port, this.tbxHostIP1.Text + "." + this.tbxHostIP2.Text + "." + this.tbxHostIP3.Text + "." + this.tbxHostIP4.Text);
+                bool isconnected = connectPLC(port, _tag.HostIP1 + "." + _tag.HostIP2 + "." + _tag.HostIP3 + "." + _tag.HostIP4);
                 if (isconnected == true)
                 {
                     lblStatus.Text = "Connecting";

@@ -228,7 +228,8 @@ namespace SCAN
 		}
 
 		/// <summary>
-		/// Returns the library code: 0 is success, anything else is the library's error code.
+		/// Returns the library code: 0 is success, anything else is the library's error code (-1
+		/// when the call throws).
 		/// </summary>
 		public static int listen( string logFile) {
 
@@ -251,6 +252,7 @@ namespace SCAN
 				}
 			}
 			catch( Exception ex ) {
+				ret = -1;
 			}
 			//
 			// 通信接続状態
@@ -272,8 +274,7 @@ namespace SCAN
 										8
 											 );
 
-				// Errors are logged, not shown; a caught exception leaves ret at 0, which callers
-				// read as success.
+				// Errors are logged, not shown; a caught exception returns -1.
 				if( ret != 0 ) {
 					msg	 = "btCommConnect error ret[" + ret + "]";
                     logger.Log(msg);
@@ -281,6 +282,7 @@ namespace SCAN
 				}
 			} catch( Exception ex ) {
                 logger.Log(ex.ToString()); 
+				ret = -1;
 			}
 			//
 			// 通信接続状態
@@ -310,6 +312,7 @@ namespace SCAN
 
 			} catch( Exception ex ) {
                 logger.Log(ex.ToString()); 
+				ret = -1;
 			}
 			//
 			// 通信接続状態

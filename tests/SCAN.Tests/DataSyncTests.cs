@@ -52,6 +52,28 @@ namespace SCAN.Tests
         }
 
         [Fact]
+        public void SettingF4RefusesAnOctetOrPortOutOfRangeAndSavesTrimmedFields()
+        {
+            Press(OpenDataSync(), Keys.F2);
+            Form setting = Open("Form_Setting");
+            string[] fields = { "300", "0", "0", "1", "8501", " 100" };
+            string[] boxes = { "tbxHostIP1", "tbxHostIP2", "tbxHostIP3", "tbxHostIP4", "tbxPort", "tbxDM" };
+            for (int i = 0; i < boxes.Length; i++) setting.Controls[boxes[i]].Text = fields[i];
+
+            Press(setting, Keys.F4);
+            setting.Controls["tbxHostIP1"].Text = " 127";
+            setting.Controls["tbxPort"].Text = "70000";
+            Press(setting, Keys.F4);
+            Assert.Equal(new[] { "please input ip 0-255", "please input port 0-65535" }, Messages);
+            Assert.Equal("", GetAccess.Instant.getHost().Port);
+
+            setting.Controls["tbxPort"].Text = "8501";
+            Press(setting, Keys.F4);
+            HostModel host = GetAccess.Instant.getHost();
+            Assert.Equal(new[] { "127", "8501", "100" }, new[] { host.HostIP1, host.Port, host.Dm });
+        }
+
+        [Fact]
         public void ExportWritesEveryRowToCsvAndDeletesThem()
         {
             Form datasync = OpenDataSync();

@@ -23,6 +23,19 @@ namespace SCAN.Tests
         }
 
         [Fact]
+        public void FailedInsertShowsAnError()
+        {
+            Press(LoginAsAdmin(), Keys.F2);
+            Store(new StringBuilder("PRAGMA query_only = ON"));
+
+            Scan("AB1234CDEF");
+            Scan("1234XXXXXXXX");
+            Scan("A1|1234|10");
+
+            Assert.Equal(new[] { "Error Save Data." }, Messages);
+        }
+
+        [Fact]
         public void KanbanStoredInAnOkRowIsRefused()
         {
             Form_Menu menu = LoginAsAdmin();

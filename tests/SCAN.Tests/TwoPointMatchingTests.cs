@@ -46,6 +46,38 @@ namespace SCAN.Tests
             plc.Stop();
         }
 
+        [Fact]
+        public void BarcodeConstructorComparesTheFullFirstLabel()
+        {
+            LoginAsAdmin();
+            TcpListener plc = PointSettingAtPlc("100");
+            new Form_2pointmatching("ABCDEFG 1234567", "").Show();
+
+            Scan("ABCDEFG 1234567");
+
+            TcpClient line = plc.AcceptTcpClient();
+            line.ReceiveTimeout = 5000;
+            byte[] sent = new byte[16];
+            Assert.Equal("WR EM100.H 4F4B\r", Encoding.ASCII.GetString(sent, 0, line.GetStream().Read(sent, 0, sent.Length)));
+            plc.Stop();
+            Assert.Equal(new[] { "ABCDEFG 1234567", "ABCDEFG 1234567", "admin", "OK" }, Columns(Rows()[0]));
+        }
+
+        [Fact]
+        public void FailedInsertShowsAnError()
+        {
+            Form_Menu menu = LoginAsAdmin();
+            TcpListener plc = PointSettingAtPlc("100");
+            Press(menu, Keys.F1);
+            Store(new StringBuilder("PRAGMA query_only = ON"));
+
+            Scan("ABCDEFG 1234567");
+            Scan("ABCDEFG 1234567");
+
+            Assert.Equal(new[] { "Error Save Data." }, Messages);
+            plc.Stop();
+        }
+
         private static string[] Columns(string[] row)
         {
             // PRILATOR, ANINew, UserID, OKNG of Schedule's columns
