@@ -16,7 +16,7 @@ namespace SCAN
     public class Form_3pointmatching : System.Windows.Forms.Form
     {
         private System.ComponentModel.IContainer components = null;
-        public static Form_3pointmatching Form_2Point_Matching = null;
+        public static Form_3pointmatching Form_3Point_Matching = null;
         private BtScanLib btScanLib = null;
 
         private System.Windows.Forms.Label label1;
@@ -34,7 +34,7 @@ namespace SCAN
         private System.Windows.Forms.Label lblLabelBarcode;
         private System.Windows.Forms.Label label7;
         private System.Windows.Forms.Label label8;
-        private System.Windows.Forms.TextBox tbxCustomerBabelQRCode;
+        private System.Windows.Forms.TextBox tbxCustomerLabelQRCode;
         private System.Windows.Forms.Label lblCustomerKanbanBarcode;
 
         /// <summary>
@@ -71,7 +71,7 @@ namespace SCAN
             this.lblLabelBarcode = new System.Windows.Forms.Label();
             this.label7 = new System.Windows.Forms.Label();
             this.label8 = new System.Windows.Forms.Label();
-            this.tbxCustomerBabelQRCode = new System.Windows.Forms.TextBox();
+            this.tbxCustomerLabelQRCode = new System.Windows.Forms.TextBox();
             this.lblCustomerKanbanBarcode = new System.Windows.Forms.Label();
             this.SuspendLayout();
             // 
@@ -206,13 +206,13 @@ namespace SCAN
             this.label8.Size = new System.Drawing.Size(199, 34);
             this.label8.Text = "Customer Label";
             // 
-            // tbxCustomerBabelQRCode
+            // tbxCustomerLabelQRCode
             // 
-            this.tbxCustomerBabelQRCode.Font = new System.Drawing.Font("Tahoma", 24F, System.Drawing.FontStyle.Regular);
-            this.tbxCustomerBabelQRCode.Location = new System.Drawing.Point(208, 277);
-            this.tbxCustomerBabelQRCode.Name = "tbxCustomerBabelQRCode";
-            this.tbxCustomerBabelQRCode.Size = new System.Drawing.Size(250, 45);
-            this.tbxCustomerBabelQRCode.TabIndex = 77;
+            this.tbxCustomerLabelQRCode.Font = new System.Drawing.Font("Tahoma", 24F, System.Drawing.FontStyle.Regular);
+            this.tbxCustomerLabelQRCode.Location = new System.Drawing.Point(208, 277);
+            this.tbxCustomerLabelQRCode.Name = "tbxCustomerLabelQRCode";
+            this.tbxCustomerLabelQRCode.Size = new System.Drawing.Size(250, 45);
+            this.tbxCustomerLabelQRCode.TabIndex = 77;
             // 
             // lblCustomerKanbanBarcode
             // 
@@ -230,7 +230,7 @@ namespace SCAN
             this.ClientSize = new System.Drawing.Size(478, 615);
             this.ControlBox = false;
             this.Controls.Add(this.lblCustomerKanbanBarcode);
-            this.Controls.Add(this.tbxCustomerBabelQRCode);
+            this.Controls.Add(this.tbxCustomerLabelQRCode);
             this.Controls.Add(this.label7);
             this.Controls.Add(this.label8);
             this.Controls.Add(this.lblLabelBarcode);
@@ -250,8 +250,8 @@ namespace SCAN
             this.MaximizeBox = false;
             this.MinimizeBox = false;
             this.Name = "Form_3pointmatching";
-            this.Load += new System.EventHandler(this.Form_2pointmatching_Load);
-            this.KeyDown += new System.Windows.Forms.KeyEventHandler(this.Form_2pointmatching_KeyDown); 
+            this.Load += new System.EventHandler(this.Form_3pointmatching_Load);
+            this.KeyDown += new System.Windows.Forms.KeyEventHandler(this.Form_3pointmatching_KeyDown); 
             this.ResumeLayout(false);
 
         }
@@ -273,7 +273,7 @@ namespace SCAN
             btScanLib.Debug = false;
             btScanLib.Enable();
 
-            Form_2Point_Matching = this;
+            Form_3Point_Matching = this;
             tbxWorkingDate.Text = myGlobals.matchingDate.ToString("dd/MM/yyyy");
 
                     InitialControl();
@@ -294,7 +294,7 @@ namespace SCAN
             btScanLib.OnScan += new ScanEventHandler(btScanLib_OnScan);
             btScanLib.Debug = false;
             btScanLib.Enable();           
-            Form_2Point_Matching = this;
+            Form_3Point_Matching = this;
             tbxWorkingDate.Text = myGlobals.matchingDate.ToString("dd/MM/yyyy");
             // Part code match. For example, label "AB1234CDEF" gives "1234", and kanban
             // "1234XXXXXXXX" gives "1234", so they match.
@@ -306,7 +306,7 @@ namespace SCAN
                    this.lblCustomerKanbanBarcode.Text = KanbanBarcode;                  
                    this.tbxLabelBarcode.BackColor = System.Drawing.Color.White;
                    this.tbxCustomerKanbanBarcode.BackColor = System.Drawing.Color.White;
-                   this.tbxCustomerBabelQRCode.BackColor = System.Drawing.Color.GreenYellow;
+                   this.tbxCustomerLabelQRCode.BackColor = System.Drawing.Color.GreenYellow;
             }
             else
             {
@@ -316,13 +316,13 @@ namespace SCAN
                 this.lblCustomerKanbanBarcode.Text = string.Empty;
                 this.tbxLabelBarcode.BackColor = System.Drawing.Color.White;
                 this.tbxCustomerKanbanBarcode.BackColor = System.Drawing.Color.GreenYellow;
-                this.tbxCustomerBabelQRCode.BackColor = System.Drawing.Color.White;
+                this.tbxCustomerLabelQRCode.BackColor = System.Drawing.Color.White;
             }
         }
         #endregion
 
         #region Form Load resolution 240x320
-        private void Form_2pointmatching_Load(object sender, EventArgs e)
+        private void Form_3pointmatching_Load(object sender, EventArgs e)
         {
             // A 240-pixel-wide screen gets the layout rescaled from the VGA design size.
             if (System.Windows.Forms.Screen.PrimaryScreen.Bounds.Width == 240)
@@ -435,14 +435,14 @@ namespace SCAN
                         this.lblCustomerKanbanBarcode.Text = result;
                         this.tbxLabelBarcode.BackColor = System.Drawing.Color.White;
                         this.tbxCustomerKanbanBarcode.BackColor = System.Drawing.Color.White;
-                        this.tbxCustomerBabelQRCode.BackColor = System.Drawing.Color.GreenYellow;
+                        this.tbxCustomerLabelQRCode.BackColor = System.Drawing.Color.GreenYellow;
                     } 
 
 
 
                 }
             }
-            else if (tbxLabelBarcode.Text.Trim() != string.Empty & tbxCustomerKanbanBarcode.Text.Trim() != string.Empty & tbxCustomerBabelQRCode.Text.Trim() == string.Empty)
+            else if (tbxLabelBarcode.Text.Trim() != string.Empty & tbxCustomerKanbanBarcode.Text.Trim() != string.Empty & tbxCustomerLabelQRCode.Text.Trim() == string.Empty)
             {
                 // The QR must split on '|' into exactly three fields. The middle field is compared
                 // with the four-character kanban part code.
@@ -483,7 +483,7 @@ namespace SCAN
                     this.lblStatus.Text = "OK";
                     this.lblStatus.BackColor = System.Drawing.Color.Green;
 
-                    this.tbxCustomerBabelQRCode.Text = arraymatch[1].Trim();
+                    this.tbxCustomerLabelQRCode.Text = arraymatch[1].Trim();
 
                     // The saved row keeps full raw scans, not the four-character codes. Quantity
                     // is always 1 and the leader is empty because no approval was needed.
@@ -503,10 +503,10 @@ namespace SCAN
                         sql = AddAccess.Instant.getAddScanData(scandata);
 
                     // OK is already shown before the write; a failed insert shows an error.
-                    int mysqlconn = SqliteDb.openDB(Form_Login._Form_LoginInstance.DB_FILE);
+                    int db = SqliteDb.openDB(Form_Login._Form_LoginInstance.DB_FILE);
                     try
                     {
-                        int iResult = SQLite.btSQLiteExecute(mysqlconn, sql);
+                        int iResult = SQLite.btSQLiteExecute(db, sql);
                     }
                     catch (Exception)
                     {
@@ -516,7 +516,7 @@ namespace SCAN
 
                     // Forces a repaint so OK stays visible for the 500 ms pause before the fields
                     // reset for the next part.
-                    Form_2Point_Matching.Update();
+                    Form_3Point_Matching.Update();
                     Thread.Sleep(500);
                     InitialControl();                    
                 }
@@ -533,13 +533,13 @@ namespace SCAN
             this.tbxLabelBarcode.Text = string.Empty;
             this.lblLabelBarcode.Text = string.Empty;
             this.tbxCustomerKanbanBarcode.Text = string.Empty;
-            this.tbxCustomerBabelQRCode.Text = string.Empty;
+            this.tbxCustomerLabelQRCode.Text = string.Empty;
             this.tbxLabelBarcode.BackColor = System.Drawing.Color.GreenYellow;
             this.tbxCustomerKanbanBarcode.BackColor = System.Drawing.Color.White;
-            this.tbxCustomerBabelQRCode.BackColor = System.Drawing.Color.White;
+            this.tbxCustomerLabelQRCode.BackColor = System.Drawing.Color.White;
             this.lblStatus.Text = string.Empty;
             this.lblStatus.BackColor = System.Drawing.Color.Gray;
-            Form_2Point_Matching.Update();            
+            Form_3Point_Matching.Update();            
         }
         #endregion        
 
@@ -558,7 +558,7 @@ namespace SCAN
             InitialControl();
         }
 
-        private void Form_2pointmatching_KeyDown(object sender, KeyEventArgs e)
+        private void Form_3pointmatching_KeyDown(object sender, KeyEventArgs e)
         {            
 
             // KeyPreview is set on the form, so F1 and F4 work whichever text box has focus.

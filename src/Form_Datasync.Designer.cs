@@ -92,7 +92,7 @@ namespace SCAN
             this.MaximizeBox = false;
             this.MinimizeBox = false;
             this.Name = "Form_Datasync";
-            this.Load += new System.EventHandler(this.Form_History_Load);
+            this.Load += new System.EventHandler(this.Form_Datasync_Load);
             this.KeyDown += new System.Windows.Forms.KeyEventHandler(this.Form_Datasync_KeyDown);
             this.ResumeLayout(false);
 

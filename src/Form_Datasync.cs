@@ -22,7 +22,7 @@ namespace SCAN
             InitializeComponent();
         }
 
-        private void Form_History_Load(object sender, EventArgs e)
+        private void Form_Datasync_Load(object sender, EventArgs e)
         {
             if (Screen.PrimaryScreen.Bounds.Width == 240)
             {

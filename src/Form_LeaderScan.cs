@@ -76,8 +76,8 @@ namespace SCAN
             scandata.OKNG = "NG";
 
             StringBuilder sql = AddAccess.Instant.getAddScanData(scandata);
-            int mysqlconn = SqliteDb.openDB(Form_Login._Form_LoginInstance.DB_FILE);
-            int iResult = SQLite.btSQLiteExecute(mysqlconn, sql);
+            int db = SqliteDb.openDB(Form_Login._Form_LoginInstance.DB_FILE);
+            int iResult = SQLite.btSQLiteExecute(db, sql);
 
             // Matching reopens with the label kept.
             Form form;

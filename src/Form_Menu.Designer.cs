@@ -16,7 +16,7 @@ namespace SCAN
         private void InitializeComponent()
         {
             this.label1 = new System.Windows.Forms.Label();
-            this.btnHistory = new System.Windows.Forms.Button();
+            this.btn2pointmatching = new System.Windows.Forms.Button();
             this.btn3pointmatching = new System.Windows.Forms.Button();
             this.btnDatasync = new System.Windows.Forms.Button();
             this.btnAppClose = new System.Windows.Forms.Button();
@@ -33,15 +33,15 @@ namespace SCAN
             this.label1.Text = "Main Menu";
             this.label1.TextAlign = System.Drawing.ContentAlignment.TopCenter;
             // 
-            // btnHistory
+            // btn2pointmatching
             // 
-            this.btnHistory.Font = new System.Drawing.Font("Tahoma", 18F, System.Drawing.FontStyle.Regular);
-            this.btnHistory.Location = new System.Drawing.Point(60, 164);
-            this.btnHistory.Name = "btnHistory";
-            this.btnHistory.Size = new System.Drawing.Size(355, 70);
-            this.btnHistory.TabIndex = 2;
-            this.btnHistory.Text = "2 point matching [F1]";
-            this.btnHistory.Click += new System.EventHandler(this.btnHistory_Click);
+            this.btn2pointmatching.Font = new System.Drawing.Font("Tahoma", 18F, System.Drawing.FontStyle.Regular);
+            this.btn2pointmatching.Location = new System.Drawing.Point(60, 164);
+            this.btn2pointmatching.Name = "btn2pointmatching";
+            this.btn2pointmatching.Size = new System.Drawing.Size(355, 70);
+            this.btn2pointmatching.TabIndex = 2;
+            this.btn2pointmatching.Text = "2 point matching [F1]";
+            this.btn2pointmatching.Click += new System.EventHandler(this.btn2pointmatching_Click);
             // 
             // btn3pointmatching
             // 
@@ -84,7 +84,7 @@ namespace SCAN
             this.Controls.Add(this.btnAppClose);
             this.Controls.Add(this.btnDatasync);
             this.Controls.Add(this.btn3pointmatching);
-            this.Controls.Add(this.btnHistory);
+            this.Controls.Add(this.btn2pointmatching);
             this.Controls.Add(this.label1);
             this.KeyPreview = true;
             this.MaximizeBox = false;
@@ -97,7 +97,7 @@ namespace SCAN
         }
 
         private System.Windows.Forms.Label label1;
-        private System.Windows.Forms.Button btnHistory;
+        private System.Windows.Forms.Button btn2pointmatching;
         private System.Windows.Forms.Button btn3pointmatching;
         private System.Windows.Forms.Button btnDatasync;
         private System.Windows.Forms.Button btnAppClose;

@@ -47,7 +47,7 @@ namespace SCAN
             }
         }
 
-        private void btnHistory_Click(object sender, EventArgs e)
+        private void btn2pointmatching_Click(object sender, EventArgs e)
         {
             Form f = new Form_2pointmatching();
             f.Show();
@@ -76,7 +76,7 @@ namespace SCAN
             switch (e.KeyCode.ToString())
             {
                 case "F1":
-                    btnHistory_Click(sender, e);
+                    btn2pointmatching_Click(sender, e);
                     break;
                 case "F2":
                     btn3pointmatching_Click(sender, e);

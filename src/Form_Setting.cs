@@ -259,7 +259,7 @@ namespace SCAN
             this.MaximizeBox = false;
             this.MinimizeBox = false;
             this.Name = "Form_Setting";
-            this.Load += new System.EventHandler(this.Form_History_Load);
+            this.Load += new System.EventHandler(this.Form_Setting_Load);
             this.KeyDown += new System.Windows.Forms.KeyEventHandler(this.Form_Setting_KeyDown);
             this.ResumeLayout(false);
         }
@@ -275,7 +275,7 @@ namespace SCAN
             InitializeComponent();
         }
 
-        private void Form_History_Load(object sender, EventArgs e)
+        private void Form_Setting_Load(object sender, EventArgs e)
         {
             // A 240-pixel-wide screen is taken as QVGA, and the VGA layout is scaled down for it.
             if (Screen.PrimaryScreen.Bounds.Width == 240)
@@ -389,7 +389,7 @@ namespace SCAN
                 _tag.Dm = tbxDM.Text.Trim();
                 // The settings are saved before the connection test, so they are stored even if
                 // the host cannot be reached.
-                StringBuilder sql = UpdateAccess.Instant.getUpdatSetting(_tag);
+                StringBuilder sql = UpdateAccess.Instant.getUpdateSetting(_tag);
                 int dbRef = SqliteDb.openDB(Form_Login._Form_LoginInstance.DB_FILE);
                 int result = SQLite.btSQLiteExecute(dbRef, sql);
 

@@ -125,7 +125,7 @@ namespace SCAN.Tests
             host.HostIP1 = "127"; host.HostIP2 = "0"; host.HostIP3 = "0"; host.HostIP4 = "1";
             host.Port = ((IPEndPoint)plc.LocalEndpoint).Port.ToString();
             host.Dm = dm;
-            Store(UpdateAccess.Instant.getUpdatSetting(host));
+            Store(UpdateAccess.Instant.getUpdateSetting(host));
             return plc;
         }
     }

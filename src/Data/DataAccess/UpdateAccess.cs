@@ -25,7 +25,7 @@ namespace SCAN.Data.DataAccess
         /// quoted as a string literal, so numbers such as the port are stored as text. If no such
         /// row exists, nothing is updated.
         /// </summary>
-        public StringBuilder getUpdatSetting(HostModel objHostModel)
+        public StringBuilder getUpdateSetting(HostModel objHostModel)
         {
             StringBuilder mySql = new StringBuilder(); 
             mySql.Append("    update Setting set ");
