@@ -143,12 +143,11 @@ namespace SCAN
         /// <returns>true when the data was sent</returns>
         private bool SendData(string data)
         {
-            HostModel _tag = new HostModel();
             // Host settings are read fresh here, so a resend uses whatever Form_Setting last
             // saved.
-            _tag = GetAccess.Instant.getHost();
-            int port = Convert.ToInt32(_tag.Port.ToString());
-            String HostIP = _tag.HostIP1.ToString() + "." + _tag.HostIP2.ToString() + "." + _tag.HostIP3.ToString() + "." + _tag.HostIP4.ToString();
+            HostModel hostModel = GetAccess.Instant.getHost();
+            int port = Convert.ToInt32(hostModel.Port);
+            String HostIP = hostModel.HostIP1 + "." + hostModel.HostIP2 + "." + hostModel.HostIP3 + "." + hostModel.HostIP4;
             IPAddress serverip = IPAddress.Parse(HostIP);
             IPEndPoint ipEnd = new IPEndPoint(serverip, port);
             Socket socket = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
@@ -158,10 +157,9 @@ namespace SCAN
             }
             catch (SocketException)
             {
-                String message = String.Format("{0}", "Network Error.");
                 // On connect failure, another ErrorForm opens modally with the same data. This
                 // call returns only after that dialog closes.
-                Form msg = new ErrorForm(message, Color.Red, data);
+                Form msg = new ErrorForm("Network Error.", Color.Red, data);
                 msg.ShowDialog();
                 socket.Close();
 
@@ -169,7 +167,7 @@ namespace SCAN
             }
             try
             {
-                int sendmsg = socket.Send(Encoding.ASCII.GetBytes(data));
+                socket.Send(Encoding.ASCII.GetBytes(data));
 
             }
             catch (SocketException se)

@@ -253,23 +253,20 @@ namespace SCAN
             this.MinimizeBox = !this.MinimizeBox;
 
             tbxPRILATORLabel.Focus();
-            HostModel hostModel = new HostModel();
-            hostModel = GetAccess.Instant.getHost();
+            HostModel hostModel = GetAccess.Instant.getHost();
             // Port 5000 is used when the stored port is an empty string.
             int port = 5000;
-            if (hostModel.Port.ToString() != string.Empty)
+            if (hostModel.Port != string.Empty)
             {
-                port = Convert.ToInt32(hostModel.Port.ToString());
+                port = Convert.ToInt32(hostModel.Port);
             }
 
             // The host address is built from four stored parts as a dotted string, for example
             // 192.168.0.10.
-            String serverIP = hostModel.HostIP1.ToString() + "." + hostModel.HostIP2.ToString() + "." + hostModel.HostIP3.ToString() + "." + hostModel.HostIP4.ToString();
-            Int32 _Port = Convert.ToInt32(port);
-            String _serverIP = serverIP;
+            String serverIP = hostModel.HostIP1 + "." + hostModel.HostIP2 + "." + hostModel.HostIP3 + "." + hostModel.HostIP4;
             // One TCP connection is opened when the form loads and is kept until Main Menu. If the
             // host cannot be reached, Load throws.
-            objSck = new TcpClient(_serverIP, _Port);
+            objSck = new TcpClient(serverIP, port);
             stream = objSck.GetStream();
             
         }
@@ -310,7 +307,7 @@ namespace SCAN
                 // characters long, for example "ABCDEFG 1234567".
                 if (sResult.Length == 2 && result.Length == 15)
                 {
-                    tbxPRILATORLabel.Text = result.ToString();
+                    tbxPRILATORLabel.Text = result;
                     lblLabelBarcode.Text = result;
                     tbxPRILATORLabel.BackColor = Color.White;
                     tbxANINewLabel.BackColor = Color.GreenYellow;
@@ -348,7 +345,7 @@ namespace SCAN
                     // a match into NG.
                     if (lblLabelBarcode.Text.Trim() != result.Trim())
                     {
-                        tbxANINewLabel.Text = result.ToString();
+                        tbxANINewLabel.Text = result;
                         // This blocks the UI thread for 500 ms, and the scanner cannot deliver
                         // another scan during that time.
                         System.Threading.Thread.Sleep(500);
@@ -367,19 +364,15 @@ namespace SCAN
 
                         // NG is sent to the PLC before the record is written. A failed send shows
                         // an error, but the row is still inserted below.
-                        Boolean result1 = false;
-                        string data1 = "NG";
-                        result1 = SendData(data1);
-
-                        if (result1 != true)
+                        if (SendData("NG") != true)
                         {
-                            Form error = new ErrorForm(string.Format("Error Send Data."), Color.Red, "");
+                            Form error = new ErrorForm("Error Send Data.", Color.Red, "");
                             error.ShowDialog();
                         }
                     }
                     else
                     {
-                        tbxANINewLabel.Text = result.ToString();
+                        tbxANINewLabel.Text = result;
                         System.Threading.Thread.Sleep(500);
                         tbxANINewLabel.BackColor = Color.White;
                         tbxPRILATORLabel.BackColor = Color.GreenYellow;
@@ -394,13 +387,9 @@ namespace SCAN
                         modelDataKTX.UserID = Form_Login._Form_LoginInstance.userName;
                         modelDataKTX.OKNG = "OK";
 
-                        Boolean result1 = false;
-                        string data1 = "OK";
-                        result1 = SendData(data1);
-
-                        if (result1 != true)
+                        if (SendData("OK") != true)
                         {
-                            Form error = new ErrorForm(string.Format("Error Send Data."), Color.Red, "");
+                            Form error = new ErrorForm("Error Send Data.", Color.Red, "");
                             error.ShowDialog();
                         }
                     }
@@ -412,11 +401,11 @@ namespace SCAN
                     Int32 db = SqliteDb.openDB(Form_Login._Form_LoginInstance.DB_FILE);
                     try
                     {
-                        int recsAffected = SQLite.btSQLiteExecute(db, sql);
+                        SQLite.btSQLiteExecute(db, sql);
                     }
                     catch (Exception)
                     {
-                        Form error = new ErrorForm(string.Format("Error Save Data."), Color.Red, "");
+                        Form error = new ErrorForm("Error Save Data.", Color.Red, "");
                         error.ShowDialog();
                     }
 
@@ -459,15 +448,14 @@ namespace SCAN
         Boolean SendData(String data)
         {
             Boolean result = true;
-            HostModel hostModel = new HostModel();
-            hostModel = GetAccess.Instant.getHost();
+            HostModel hostModel = GetAccess.Instant.getHost();
             int port = 5000;
-            if (hostModel.Port.ToString() != string.Empty)
+            if (hostModel.Port != string.Empty)
             {
-                port = Convert.ToInt32(hostModel.Port.ToString());
+                port = Convert.ToInt32(hostModel.Port);
             }
 
-            String serverIP = hostModel.HostIP1.ToString() + "." + hostModel.HostIP2.ToString() + "." + hostModel.HostIP3.ToString() + "." + hostModel.HostIP4.ToString();
+            String serverIP = hostModel.HostIP1 + "." + hostModel.HostIP2 + "." + hostModel.HostIP3 + "." + hostModel.HostIP4;
             try
             {
                 // connect catches all exceptions itself, so this handler sees only a
@@ -492,7 +480,6 @@ namespace SCAN
             try
             {
                 int port = Convert.ToInt32(_Port);
-                String _serverIP = serverIP;
 
                 if (_data == "OK")
                 {
@@ -524,15 +511,14 @@ namespace SCAN
         String TestData(String data)
         {
             String result = "";
-            HostModel hostModel = new HostModel();
-            hostModel = GetAccess.Instant.getHost();
+            HostModel hostModel = GetAccess.Instant.getHost();
             int port = 5000;
-            if (hostModel.Port.ToString() != string.Empty)
+            if (hostModel.Port != string.Empty)
             {
-                port = Convert.ToInt32(hostModel.Port.ToString());
+                port = Convert.ToInt32(hostModel.Port);
             }
 
-            String serverIP = hostModel.HostIP1.ToString() + "." + hostModel.HostIP2.ToString() + "." + hostModel.HostIP3.ToString() + "." + hostModel.HostIP4.ToString();
+            String serverIP = hostModel.HostIP1 + "." + hostModel.HostIP2 + "." + hostModel.HostIP3 + "." + hostModel.HostIP4;
             try
             {
                 sendDatatoPLC.SendDataToPLC Tes = new sendDatatoPLC.SendDataToPLC();
@@ -566,9 +552,7 @@ namespace SCAN
         private void Form_2pointmatching_KeyDown(object sender, KeyEventArgs e)
         {
             // Keys are matched by their enum names, so F1 and F4 act as the two buttons.
-            String KeyCode = e.KeyCode.ToString();
-
-            switch (KeyCode)
+            switch (e.KeyCode.ToString())
             {
 
                 case "F1":

@@ -128,7 +128,7 @@ namespace SCAN
             // 
             // tbxWorkingDate
             // 
-            this.tbxWorkingDate.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(192)))), ((int)(((byte)(224)))), ((int)(((byte)(255)))));
+            this.tbxWorkingDate.BackColor = System.Drawing.Color.FromArgb(192, 224, 255);
             this.tbxWorkingDate.BorderStyle = System.Windows.Forms.BorderStyle.None;
             this.tbxWorkingDate.Font = new System.Drawing.Font("Tahoma", 24F, System.Drawing.FontStyle.Regular);
             this.tbxWorkingDate.Location = new System.Drawing.Point(211, 71);
@@ -464,11 +464,9 @@ namespace SCAN
                 }
                 else if (converted.Length == 3)
                 {
-                    string[] arraymatch = result.Split('|');
-
                     // Field 1 is compared untrimmed against the trimmed kanban code, so
                     // surrounding spaces in the QR count as a mismatch.
-                    if (this.tbxCustomerKanbanBarcode.Text.Trim() != arraymatch[1].ToString())
+                    if (this.tbxCustomerKanbanBarcode.Text.Trim() != converted[1])
                     {
                         btScanLib.OnScan -= new ScanEventHandler(btScanLib_OnScan);
                         btScanLib.Disable();
@@ -483,7 +481,7 @@ namespace SCAN
                     this.lblStatus.Text = "OK";
                     this.lblStatus.BackColor = System.Drawing.Color.Green;
 
-                    this.tbxCustomerLabelQRCode.Text = arraymatch[1].Trim();
+                    this.tbxCustomerLabelQRCode.Text = converted[1].Trim();
 
                     // The saved row keeps full raw scans, not the four-character codes. Quantity
                     // is always 1 and the leader is empty because no approval was needed.
@@ -498,19 +496,17 @@ namespace SCAN
                     scandata.UserID = Form_Login._Form_LoginInstance.userName;
                     scandata.OKNG = "OK";
 
-                    StringBuilder sql = new StringBuilder();
-                                 
-                        sql = AddAccess.Instant.getAddScanData(scandata);
+                    StringBuilder sql = AddAccess.Instant.getAddScanData(scandata);
 
                     // OK is already shown before the write; a failed insert shows an error.
                     int db = SqliteDb.openDB(Form_Login._Form_LoginInstance.DB_FILE);
                     try
                     {
-                        int iResult = SQLite.btSQLiteExecute(db, sql);
+                        SQLite.btSQLiteExecute(db, sql);
                     }
                     catch (Exception)
                     {
-                        Form error = new ErrorForm(string.Format("Error Save Data."), System.Drawing.Color.Red, "");
+                        Form error = new ErrorForm("Error Save Data.", System.Drawing.Color.Red, "");
                         error.ShowDialog();
                     }
 

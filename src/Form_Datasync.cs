@@ -135,7 +135,7 @@ namespace SCAN
                     outputCSVFile(buffer_dir);
                     StringBuilder sb = AddAccess.Instant.getDeleteafterExport();
                     int db_handle_export = SqliteDb.openDB(Form_Login._Form_LoginInstance.DB_FILE);
-                    int ExportResult = Bt.FileLib.SQLite.btSQLiteExecute(db_handle_export, sb);
+                    Bt.FileLib.SQLite.btSQLiteExecute(db_handle_export, sb);
 
                     MessageBox.Show("Export Success.");
                 }
@@ -151,13 +151,11 @@ namespace SCAN
 
         private void outputCSVFile(String buffer_dir)
         {
-            List<string[]> csv_output_records = new List<String[]>();
             List<string[]> query_results = new List<string[]>(); //export result
 
             String sql = Schedule.getSuccessWorkbookSql();
             SqliteDb.query(sql, ref query_results);
 
-            String year2 = System.DateTime.Now.ToString("yyyy").Substring(0, 2);
             // With no rows, no file is created.
             if (query_results.Count > 0)
             {

@@ -77,7 +77,7 @@ namespace SCAN
 
             StringBuilder sql = AddAccess.Instant.getAddScanData(scandata);
             int db = SqliteDb.openDB(Form_Login._Form_LoginInstance.DB_FILE);
-            int iResult = SQLite.btSQLiteExecute(db, sql);
+            SQLite.btSQLiteExecute(db, sql);
 
             // Matching reopens with the label kept.
             Form form;

@@ -291,16 +291,13 @@ namespace SCAN
 
         private void InitialData()
         {
-            HostModel _tag = new HostModel();
-            // This replaces the object created above. Every field is converted with ToString, so a
-            // null field would throw.
-            _tag = GetAccess.Instant.getHost();
-            tbxHostIP1.Text = _tag.HostIP1.ToString();
-            tbxHostIP2.Text = _tag.HostIP2.ToString();
-            tbxHostIP3.Text = _tag.HostIP3.ToString();
-            tbxHostIP4.Text = _tag.HostIP4.ToString();
-            tbxPort.Text = _tag.Port.ToString();
-            tbxDM.Text = _tag.Dm.ToString();
+            HostModel hostModel = GetAccess.Instant.getHost();
+            tbxHostIP1.Text = hostModel.HostIP1;
+            tbxHostIP2.Text = hostModel.HostIP2;
+            tbxHostIP3.Text = hostModel.HostIP3;
+            tbxHostIP4.Text = hostModel.HostIP4;
+            tbxPort.Text = hostModel.Port;
+            tbxDM.Text = hostModel.Dm;
         }
 
         private void btnMainMenu_Click_1(object sender, EventArgs e)
@@ -380,25 +377,21 @@ namespace SCAN
                         return;
                     }
                 }
-                HostModel _tag = new HostModel();
-                _tag.HostIP1 = tbxHostIP1.Text.Trim();
-                _tag.HostIP2 = tbxHostIP2.Text.Trim();
-                _tag.HostIP3 = tbxHostIP3.Text.Trim();
-                _tag.HostIP4 = tbxHostIP4.Text.Trim();
-                _tag.Port = tbxPort.Text.Trim();
-                _tag.Dm = tbxDM.Text.Trim();
+                HostModel hostModel = new HostModel();
+                hostModel.HostIP1 = tbxHostIP1.Text.Trim();
+                hostModel.HostIP2 = tbxHostIP2.Text.Trim();
+                hostModel.HostIP3 = tbxHostIP3.Text.Trim();
+                hostModel.HostIP4 = tbxHostIP4.Text.Trim();
+                hostModel.Port = tbxPort.Text.Trim();
+                hostModel.Dm = tbxDM.Text.Trim();
                 // The settings are saved before the connection test, so they are stored even if
                 // the host cannot be reached.
-                StringBuilder sql = UpdateAccess.Instant.getUpdateSetting(_tag);
+                StringBuilder sql = UpdateAccess.Instant.getUpdateSetting(hostModel);
                 int dbRef = SqliteDb.openDB(Form_Login._Form_LoginInstance.DB_FILE);
-                int result = SQLite.btSQLiteExecute(dbRef, sql);
+                SQLite.btSQLiteExecute(dbRef, sql);
 
-                // The address and the port were checked above, so neither throws here nor in
-                // IPEndPoint.
-                int port = Convert.ToInt32(tbxPort.Text);
-
-                bool isconnected = connectPLC(port, _tag.HostIP1 + "." + _tag.HostIP2 + "." + _tag.HostIP3 + "." + _tag.HostIP4);
-                if (isconnected == true)
+                // The address and the port were checked above, so neither throws in IPEndPoint.
+                if (connectPLC(portNumber, hostModel.HostIP1 + "." + hostModel.HostIP2 + "." + hostModel.HostIP3 + "." + hostModel.HostIP4))
                 {
                     lblStatus.Text = "Connecting";
                     lblStatus.BackColor = Color.Blue;

@@ -4,9 +4,6 @@ using System.Reflection;
 
 namespace SCAN.lib
 {
-    using System;
-    using System.IO;
-
     public class LogWriter
     {
 
