@@ -521,9 +521,9 @@ namespace SCAN
             String serverIP = hostModel.HostIP1 + "." + hostModel.HostIP2 + "." + hostModel.HostIP3 + "." + hostModel.HostIP4;
             try
             {
-                sendDatatoPLC.SendDataToPLC Tes = new sendDatatoPLC.SendDataToPLC();
+                sendDatatoPLC.SendDataToPLC plc = new sendDatatoPLC.SendDataToPLC();
 
-                result = Tes.TestMessage(serverIP, port.ToString(), hostModel.Dm, data);
+                result = plc.TestMessage(serverIP, port.ToString(), hostModel.Dm, data);
 
             }
             catch (SocketException se)
