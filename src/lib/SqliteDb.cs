@@ -27,11 +27,6 @@ namespace SCAN.lib
             return db;
         }
 
-        public static void query(String sql, ref List<string[]> results)
-        {
-            query(sql, ref results, new object[0]);
-        }
-
         /// <summary>
         /// Adds one string[] a row of the program's database. values[i] is bound to @p{i}.
         /// </summary>
